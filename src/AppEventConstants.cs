@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Each milestone is sent under a standard Facebook App Events name that does not match its
+/// meaning. Changing a value changes what Facebook receives.
+/// </summary>
+public class AppEventConstants {
+	// log
+	public const string EVENT_LOW_LEVEL_FINISH = "fb_mobile_tutorial_completion";
+	public const string EVENT_MID_LEVEL_FINISH = "fb_mobile_achievement_unlocked";
+	public const string EVENT_HIGH_LEVEL_FINISH = "fb_mobile_content_view";
+	public const string EVENT_LTV = "fb_mobile_add_payment_info";
+
+	public const string EVENT_DOUBLE_AD = "fb_mobile_search";
+	public const string EVENT_HINT_AD = "fb_mobile_spent_credits";
+	public const string EVENT_HOME_START = "fb_mobile_rate";
+}
