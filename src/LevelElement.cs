@@ -130,6 +130,7 @@ public class LevelElement : MonoBehaviour {
 			screenshotImage.gameObject.SetActive(true);
 			screenshotImage.texture = texture;
 		}else if (File.Exists (path)) {
+			screenshotImage.gameObject.SetActive(true);
 			Texture2D image = Utils.ImageUtil.LoadImageFromFile (path);
 			screenshotImage.texture = image;
 			LevelImageCache.Instance.CacheImage (path, image);

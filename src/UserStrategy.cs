@@ -1,0 +1,5 @@
+public static class UserStrategy {
+	public static string GetHomeSceneName() {
+		return "Home";
+	}
+}
