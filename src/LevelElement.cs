@@ -69,11 +69,15 @@ public class LevelElement : MonoBehaviour {
 		star2.sprite = levelStar > 1 ? starFill : starEmpty;
 		star3.sprite = levelStar > 2 ? starFill : starEmpty;
 
-		// Stars are hidden in challenge mode and in tutorial chapters.
+		// Stars are hidden in challenge mode and in tutorial chapters, and shown otherwise.
 		if (SceneNavigator.mIsChallenge || chapter.IsTutorial) {
 			star1.gameObject.SetActive (false);
 			star2.gameObject.SetActive (false);
 			star3.gameObject.SetActive (false);
+		} else {
+			star1.gameObject.SetActive (true);
+			star2.gameObject.SetActive (true);
+			star3.gameObject.SetActive (true);
 		}
 
 		setScreenshotImg ();

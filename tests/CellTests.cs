@@ -41,7 +41,7 @@ public class CellTests : GameTest {
 	}
 
 	[Fact]
-	public void LeaderboardButtonFollowsTheRuleAndReachesGameCenterUntilDestroyed () {
+	public void LeaderboardButtonAndStarsFollowTheRulesAndTheButtonReachesGameCenterUntilDestroyed () {
 		Save (("max_passed_level", 7), ("level_star_2", 3), ("level_star_5", 2), ("level_star_7", 3));
 		LevelElement cell = Program.BuildCell<LevelElement> ();
 		bool ButtonShown (int level) {
@@ -49,7 +49,9 @@ public class CellTests : GameTest {
 			return cell.gameCenter.gameObject.activeSelf;
 		}
 		Assert.False (ButtonShown (2));
+		Assert.False (cell.star1.gameObject.activeSelf);
 		Assert.False (ButtonShown (5));
+		Assert.True (cell.star1.gameObject.activeSelf && cell.star2.gameObject.activeSelf && cell.star3.gameObject.activeSelf);
 		Assert.False (ButtonShown (8));
 		Assert.True (ButtonShown (7));
 		cell.gameCenter.onClick.Invoke ();
