@@ -1,10 +1,8 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Animates a change of scene: a cover slides across from the side that forward gives, the scene
-/// loads once the cover is in, and the cover slides on out.
+/// Animates a change of scene: the scene loads halfway through the animation.
 /// </summary>
 public class TransitionHelper : MonoBehaviour {
 	public const float DURATION = 0.5f;
@@ -13,7 +11,6 @@ public class TransitionHelper : MonoBehaviour {
 
 	private string targetScene;
 	private float elapsed;
-	private float direction;
 	private bool animating;
 
 	public static TransitionHelper Instance {
@@ -25,20 +22,13 @@ public class TransitionHelper : MonoBehaviour {
 		}
 	}
 
-	// Across the screen: from direction (off to one side), over 0 (in), to -direction.
-	public float CoverPosition {
-		get {
-			return direction * (1f - 2f * Math.Min (elapsed / DURATION, 1f));
-		}
-	}
-
 	public bool IsTransitionAnimating() {
 		return animating;
 	}
 
+	// forward sets the side the animation slides from, which nothing draws here.
 	public void DoTransition(string sceneName, bool forward) {
 		targetScene = sceneName;
-		direction = forward ? 1f : -1f;
 		elapsed = 0f;
 		animating = true;
 	}

@@ -202,10 +202,4 @@ namespace UnityEngine {
 			return texture.LoadImage (File.ReadAllBytes (file)) ? texture as T : null;
 		}
 	}
-
-	public static class Debug {
-		public static void Log (object message) {
-			Console.WriteLine (message);
-		}
-	}
 }
