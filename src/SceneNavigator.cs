@@ -71,7 +71,7 @@ public class SceneNavigator
         GotoChapterList(forward, true);
     }
 
-    public static void GotoChapterList(bool forward, bool isAinm)
+    public static void GotoChapterList(bool forward, bool isAnim)
     {
         if (TransitionHelper.Instance.IsTransitionAnimating())
         {
@@ -79,7 +79,7 @@ public class SceneNavigator
         }
 
         mIsForward = forward;
-        if (isAinm)
+        if (isAnim)
         {
             TransitionHelper.Instance.DoTransition("ChapterList", forward);
         }
