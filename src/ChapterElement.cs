@@ -114,11 +114,11 @@ public class ChapterElement : MonoBehaviour {
 			screenshotImage.texture = image;
 			LevelImageCache.Instance.CacheImage (path, image);
 		} else {
-			LoadAndShowFromResoures (path, levelId, texture);
+			LoadAndShowFromResources (path, levelId, texture);
 		}
 	}
 
-	private void LoadAndShowFromResoures (string path, int levelId, Texture2D texture) {
+	private void LoadAndShowFromResources (string path, int levelId, Texture2D texture) {
 		// The cache key here is the resource path, kept apart from the file-path keys.
 		path = "Screenshots/" + levelId;
 		texture = LevelImageCache.Instance.GetCachedImage (path);
@@ -126,7 +126,7 @@ public class ChapterElement : MonoBehaviour {
 			screenshotImage.gameObject.SetActive(true);
 			screenshotImage.texture = texture;
 		} else {
-			texture = Utils.ImageUtil.LoadTextureFromResoures (path);
+			texture = Utils.ImageUtil.LoadTextureFromResources (path);
 			if (texture != null) {
 				screenshotImage.gameObject.SetActive(true);
 				screenshotImage.texture = texture;

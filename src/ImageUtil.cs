@@ -25,7 +25,7 @@ namespace Utils {
 			return texture;
 		}
 
-		public static Texture2D LoadTextureFromResoures(string path) {
+		public static Texture2D LoadTextureFromResources(string path) {
 			return Resources.Load<Texture2D> (path);
 		}
 	}

@@ -139,18 +139,18 @@ public class LevelElement : MonoBehaviour {
 			screenshotImage.texture = image;
 			LevelImageCache.Instance.CacheImage (path, image);
 		} else {
-			LoadAndShowFromResoures (path, levelId, texture);
+			LoadAndShowFromResources (path, levelId, texture);
 		}
 	}
 
-	private void LoadAndShowFromResoures (string path, int levelId, Texture2D texture) {
+	private void LoadAndShowFromResources (string path, int levelId, Texture2D texture) {
 		path = "Screenshots/" + levelId;
 		texture = LevelImageCache.Instance.GetCachedImage (path);
 		if (texture != null) {
 			screenshotImage.gameObject.SetActive(true);
 			screenshotImage.texture = texture;
 		} else {
-			texture = Utils.ImageUtil.LoadTextureFromResoures (path);
+			texture = Utils.ImageUtil.LoadTextureFromResources (path);
 			if (texture != null) {
 				screenshotImage.gameObject.SetActive(true);
 				screenshotImage.texture = texture;
