@@ -10,7 +10,7 @@ public class BlockSpawner {
 	/// <summary>
 	/// A stage beyond the table takes its last row.
 	/// </summary>
-	public static int[] GetStageDifficulity(int stage) {
+	public static int[] GetStageDifficulty(int stage) {
 		return stageDifficulties[System.Math.Min (stage, stageDifficulties.Length - 1)];
 	}
 }

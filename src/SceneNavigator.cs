@@ -239,7 +239,7 @@ public class SceneNavigator
         // including restarts.
         Reg.HitHead = 0;
 		Reg.HitHeadOffsetForTimeCalc = 0;
-        Reg.CurrentStageDifficulties = BlockSpawner.GetStageDifficulity(Reg.CalculateStage(-1));
+        Reg.CurrentStageDifficulties = BlockSpawner.GetStageDifficulty(Reg.CalculateStage(-1));
 
         mIsChallenge = true;
         mIsForward = true;

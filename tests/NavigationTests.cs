@@ -66,6 +66,6 @@ public class NavigationTests : GameTest {
 		Assert.Equal ("Level15", Scene);
 		Assert.Equal (-1, SceneNavigator.mChallengeRebornIndex);
 		Assert.Equal (0, Reg.HitHead);
-		Assert.Equal (BlockSpawner.GetStageDifficulity (0), Reg.CurrentStageDifficulties);
+		Assert.Equal (BlockSpawner.GetStageDifficulty (0), Reg.CurrentStageDifficulties);
 	}
 }
