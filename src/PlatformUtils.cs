@@ -13,7 +13,7 @@ public static class PlatformUtils {
 	/// <summary>
 	/// The key's remote value as a switch, "true" or "1"; false when the key is absent.
 	/// </summary>
-	public static bool IsFucEnableByRemoteKey(string key) {
+	public static bool IsFuncEnableByRemoteKey(string key) {
 		string value = FirebaseRemoteConfig.GetValue (key);
 		return value == "true" || value == "1";
 	}

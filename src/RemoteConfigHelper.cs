@@ -45,7 +45,7 @@ public static class RemoteConfigHelper
     /// </summary>
     public static bool isLowLevelLogEnable()
     {
-        return PlatformUtils.IsFucEnableByRemoteKey(KEY_FB_LOW_LEVEL_LOG_ENABLE);
+        return PlatformUtils.IsFuncEnableByRemoteKey(KEY_FB_LOW_LEVEL_LOG_ENABLE);
     }
 
     public static int getFBLowLevelValue()
@@ -62,7 +62,7 @@ public static class RemoteConfigHelper
 	
     public static bool isMidLevelLogEnable()
     {
-        return PlatformUtils.IsFucEnableByRemoteKey(KEY_FB_MID_LEVEL_LOG_ENABLE);
+        return PlatformUtils.IsFuncEnableByRemoteKey(KEY_FB_MID_LEVEL_LOG_ENABLE);
     }
 
     public static int getFBMidLevelValue()
@@ -77,7 +77,7 @@ public static class RemoteConfigHelper
 
     public static bool isHighLevelLogEnable()
     {
-        return PlatformUtils.IsFucEnableByRemoteKey(KEY_FB_HIGH_LEVEL_LOG_ENABLE);
+        return PlatformUtils.IsFuncEnableByRemoteKey(KEY_FB_HIGH_LEVEL_LOG_ENABLE);
     }
 
     public static int getFBHighLevelValue()
@@ -92,7 +92,7 @@ public static class RemoteConfigHelper
 
     public static bool isLTVLogEnable()
     {
-        return PlatformUtils.IsFucEnableByRemoteKey(KEY_FB_LTV_LOG_ENABLE);
+        return PlatformUtils.IsFuncEnableByRemoteKey(KEY_FB_LTV_LOG_ENABLE);
     }
 
     public static int getFBLTVValue()
@@ -110,12 +110,12 @@ public static class RemoteConfigHelper
     /// </summary>
     public static bool isLevelFinishLogEnable()
     {
-        return PlatformUtils.IsFucEnableByRemoteKey(KEY_FB_LEVEL_FINISH_LOG_ENABLE);
+        return PlatformUtils.IsFuncEnableByRemoteKey(KEY_FB_LEVEL_FINISH_LOG_ENABLE);
     }
 
     public static bool isDoubleAdLogEnable()
     {
-        return PlatformUtils.IsFucEnableByRemoteKey(KEY_FB_DOUBLE_AD_LOG_ENABLE);
+        return PlatformUtils.IsFuncEnableByRemoteKey(KEY_FB_DOUBLE_AD_LOG_ENABLE);
     }
 
     public static int getFBDoubleAdLogValue()
@@ -130,7 +130,7 @@ public static class RemoteConfigHelper
 
     public static bool isHintAdLogEnable()
     {
-        return PlatformUtils.IsFucEnableByRemoteKey(KEY_FB_HINT_AD_LOG_ENABLE);
+        return PlatformUtils.IsFuncEnableByRemoteKey(KEY_FB_HINT_AD_LOG_ENABLE);
     }
 
     public static int getFBHintAdLogValue()
@@ -149,7 +149,7 @@ public static class RemoteConfigHelper
     /// </summary>
     public static bool isHomeStartLogEnable()
     {
-        return PlatformUtils.IsFucEnableByRemoteKey(KEY_FB_LOGIN_LOG_ENABLE);
+        return PlatformUtils.IsFuncEnableByRemoteKey(KEY_FB_LOGIN_LOG_ENABLE);
     }
 
     public static int getFBHomeStartValue()
